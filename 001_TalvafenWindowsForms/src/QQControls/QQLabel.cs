@@ -1,0 +1,54 @@
+using System;
+using System.Windows.Forms;
+
+namespace Talvafen.Windows.Forms.QQControls
+{
+  public  class QQLabel : Label
+    {
+      public QQLabel()
+      {
+          InitializeComponent();
+          // AutoSize stays off so the height set by the Text setter is not overridden.
+          this.AutoSize = false;
+      }
+      [System.ComponentModel.DefaultValue("QQLabel")]
+      public override string Text
+      {
+          get
+          {
+              return base.Text;
+          }
+          set
+          {
+              base.Text = value;
+              int count = result(value);
+              // The height never drops below 66 pixels.
+              this.Height = count >= 66 ? count : 66;
+          }
+      }
+      private int result(string str)
+      {
+          int measureWidth = Convert.ToInt32(this.CreateGraphics().MeasureString(str, this.Font).Width);
+          int fontHeight = this.Font.Height;
+          // Estimated line count times font height. For example, text 250 wide in a 100-wide label
+          // with font height 20 gives (2 + 1) * 20 = 60. Width must be non-zero.
+          return (measureWidth / this.Width + 1) * fontHeight;
+
+      }
+
+      private System.ComponentModel.IContainer components;
+      protected override void Dispose(bool disposing)
+      {
+          if (disposing && (components != null))
+          {
+              components.Dispose();
+          }
+          base.Dispose(disposing);
+      }
+
+      private void InitializeComponent()
+      {
+          components = new System.ComponentModel.Container();
+       }
+    }
+}
