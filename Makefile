@@ -1,0 +1,14 @@
+STUB = stubs/user32/libuser32.so
+RUN = MONO_IOMAP=all LD_LIBRARY_PATH=$(CURDIR)/stubs/user32:$$LD_LIBRARY_PATH xvfb-run -a
+
+$(STUB): stubs/user32/user32.c
+	cc -shared -fPIC -o $@ $<
+
+test: $(STUB)
+	$(RUN) dotnet test Talvafen.sln
+
+example: $(STUB)
+	dotnet build example
+	$(RUN) mono example/bin/Debug/net48/Example.exe
+
+.PHONY: test example
