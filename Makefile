@@ -5,7 +5,8 @@ $(STUB): stubs/user32/user32.c
 	cc -shared -fPIC -o $@ $<
 
 test: $(STUB)
-	$(RUN) dotnet test Talvafen.sln
+	dotnet build Talvafen.sln
+	$(RUN) dotnet test Talvafen.sln --no-build
 
 example: $(STUB)
 	dotnet build example
