@@ -69,6 +69,11 @@ namespace Talvafen.Tests
                 Assert.Equal(8, bar.Value);
                 Assert.NotNull(form.BackgroundImage);
             }
+            using (Pro_Base splash = new Pro_Base(new Point(30, 40), new Size(120, 90)))
+            {
+                splash.Show();
+                Assert.Equal(new Rectangle(30, 40, 120, 90), splash.Bounds);
+            }
         }
 
         [Fact]

@@ -41,15 +41,15 @@ namespace Talvafen.Windows.Forms
         void DrawButton(Graphics g, EMouseState mouseState, Rectangle rect, string str) {
             switch (mouseState) {
                 case EMouseState.Normal://正常
-                    g.DrawImage(AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_normal.png"), rect);
+                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_normal.png")) { g.DrawImage(image, rect); }
                     break;
                 case EMouseState.Down:
-                    g.DrawImage(AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_down.png"), rect);
+                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_down.png")) { g.DrawImage(image, rect); }
                     break;
                 case EMouseState.Move:
                 // After release the pointer is still over the button, so Up looks like hover.
                 case EMouseState.Up:
-                    g.DrawImage(AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_highlight.png"), rect);
+                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_highlight.png")) { g.DrawImage(image, rect); }
                     break;
             }
             
@@ -82,7 +82,7 @@ namespace Talvafen.Windows.Forms
             g.DrawImage(_borderImage,
                 new Rectangle(clientRect.X + cornWidth, clientRect.Y,
                     clientRect.Width - cornWidth * 2, lineW),
-                cornWidth, 0, _borderImage.Width - cornWidth * 2, cornWidth, GraphicsUnit.Pixel);
+                cornWidth, 0, _borderImage.Width - cornWidth * 2, lineW, GraphicsUnit.Pixel);
             g.DrawImage(_borderImage,
                 new Rectangle(clientRect.X + clientRect.Width - cornWidth, clientRect.Y, cornWidth, cornWidth),
                 _borderImage.Width - cornWidth, 0, cornWidth, cornWidth, GraphicsUnit.Pixel);
@@ -126,10 +126,10 @@ namespace Talvafen.Windows.Forms
                {
                    NativeMethods.ReleaseCapture();
                    // ReleaseCapture drops the capture WinForms took on this press, so the system
-                   // command sent next (0x112 is WM_SYSCOMMAND) can run its own move loop. That
-                   // loop keeps the mouse until release, so OnMouseUp may not see the end of a
-                   // drag.
-                   NativeMethods.SendMessage(Handle, 0x112, 0xF009, 0);
+                   // command sent next (0x112 is WM_SYSCOMMAND, 0xF012 is SC_MOVE on the caption)
+                   // can run its own move loop. That loop keeps the mouse until release, so
+                   // OnMouseUp may not see the end of a drag.
+                   NativeMethods.SendMessage(Handle, 0x112, 0xF012, 0);
                }
            }
        }
@@ -147,6 +147,10 @@ namespace Talvafen.Windows.Forms
             if (CloseRect.Contains(location))
             {
                 CloseState = EMouseState.Move;
+            }
+            else
+            {
+                CloseState = EMouseState.Normal;
             }
         }
         protected override void OnMouseLeave(EventArgs e) {

@@ -79,6 +79,7 @@ namespace Talvafen.Windows.Forms
                 }
                 else
                 {
+                    frmmsg.Dispose();
                     frmmsg = null;
                     frmmsg = new Frm_msg();
                 }
@@ -141,6 +142,7 @@ namespace Talvafen.Windows.Forms
                 }
                 else
                 {
+                    frmmsg.Dispose();
                     frmmsg = null;
                     frmmsg = new Frm_msg();
                 }
@@ -177,6 +179,7 @@ namespace Talvafen.Windows.Forms
                 }
                 else
                 {
+                    frmmsg.Dispose();
                     frmmsg = null;
                     frmmsg = new Frm_msg();
                 }
@@ -256,7 +259,7 @@ namespace Talvafen.Windows.Forms
 
             DrawHelper.DrawImage(g, this._backImage, 0, 0, 5, 5, 5, 5, 10, 10);
             DrawHelper.DrawImage(g, this._backImage, 0, 5, 5, this.Height - 10, 5, 10, 10, this._backImage.Height - 20);
-            DrawHelper.DrawImage(g, this._backImage, 0, this.Height - 5, 5, 5, 5, this._backImage.Height - 20, 5, 5);
+            DrawHelper.DrawImage(g, this._backImage, 0, this.Height - 5, 5, 5, 5, this._backImage.Height - 10, 5, 5);
             DrawHelper.DrawImage(g, this._backImage, this.Width - 5, 0, 5, 5, this._backImage.Width - 10, 5, 5, 5);
             DrawHelper.DrawImage(g, this._backImage, this.Width - 5, 5, 5, this.Height - 10, this._backImage.Width - 10, 10, 5, this._backImage.Height - 20);
             DrawHelper.DrawImage(g, this._backImage, this.Width - 5, this.Height - 5, 5, 5, this._backImage.Width - 10, this._backImage.Height - 10, 5, 5);

@@ -52,6 +52,8 @@ namespace Talvafen.Windows.Forms
             float height = this.Size.Height;
             e.Graphics.DrawRectangle(p, 0, 0, width, height);
             e.Graphics.FillRectangle(sb, 0, 0, width, height);
+            p.Dispose();
+            sb.Dispose();
         }
 
         protected override CreateParams CreateParams

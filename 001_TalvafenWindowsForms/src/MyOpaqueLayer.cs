@@ -149,6 +149,8 @@ namespace Talvafen.Windows.Forms
             y = Size.Height;
             e.Graphics.DrawRectangle(penShadow, 0, 0, x, y);
             e.Graphics.FillRectangle(brushFill, 0, 0, x, y);
+            penShadow.Dispose();
+            brushFill.Dispose();
         }
 
         protected override CreateParams CreateParams

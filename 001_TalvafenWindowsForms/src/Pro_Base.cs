@@ -20,6 +20,9 @@ namespace Talvafen.Windows.Forms
             // Only this overload sets these styles. With Opaque, the background is not erased, so
             // OnPaint must paint the whole surface itself.
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.Opaque | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint, true);
+            this.StartPosition = FormStartPosition.Manual;
+            this.Location = point;
+            this.Size = size;
         }
 
         private System.ComponentModel.IContainer components;
@@ -47,6 +50,8 @@ namespace Talvafen.Windows.Forms
             float y = this.Size.Height;
             e.Graphics.DrawRectangle(pen, 0, 0, x, y);
             e.Graphics.FillRectangle(solidBrush, 0, 0, x, y);
+            pen.Dispose();
+            solidBrush.Dispose();
 
             base.OnPaint(e);
         }
@@ -69,7 +74,7 @@ namespace Talvafen.Windows.Forms
 
             g.DrawImage(_borderImage,
                 new System.Drawing.Rectangle(rect.X + cornerSize, rect.Y, rect.Width - cornerSize * 2, penWidth),
-                cornerSize, 0, _borderImage.Width - cornerSize * 2, cornerSize,
+                cornerSize, 0, _borderImage.Width - cornerSize * 2, penWidth,
                 System.Drawing.GraphicsUnit.Pixel);
 
             g.DrawImage(_borderImage,

@@ -28,7 +28,11 @@ namespace Talvafen.Windows.Forms.QQControls
       }
       private int result(string str)
       {
-          int measureWidth = Convert.ToInt32(this.CreateGraphics().MeasureString(str, this.Font).Width);
+          int measureWidth;
+          using (System.Drawing.Graphics g = this.CreateGraphics())
+          {
+              measureWidth = Convert.ToInt32(g.MeasureString(str, this.Font).Width);
+          }
           int fontHeight = this.Font.Height;
           // Estimated line count times font height. For example, text 250 wide in a 100-wide label
           // with font height 20 gives (2 + 1) * 20 = 60. Width must be non-zero.

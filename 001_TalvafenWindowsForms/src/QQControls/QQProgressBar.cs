@@ -65,6 +65,8 @@ namespace Talvafen.Windows.Forms.QQControls
             SolidBrush mybrush = new SolidBrush(Color.Red);
 
             page.FillRectangle(mybrush, rect);
+            mybrush.Dispose();
+            mypen.Dispose();
         }
         protected override void OnResize(EventArgs e)
         {
