@@ -38,18 +38,18 @@ namespace Talvafen.Windows.Forms
                     -1, 23 + 16, 20);
             }
         }
-        void DrawButton(Graphics g, EMouseState mouseState, Rectangle rect, string str) {
+        void DrawButton(Graphics g, EMouseState mouseState, Rectangle rect, string name) {
             switch (mouseState) {
                 case EMouseState.Normal://正常
-                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_normal.png")) { g.DrawImage(image, rect); }
+                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + name + "_normal.png")) { g.DrawImage(image, rect); }
                     break;
                 case EMouseState.Down:
-                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_down.png")) { g.DrawImage(image, rect); }
+                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + name + "_down.png")) { g.DrawImage(image, rect); }
                     break;
                 case EMouseState.Move:
                 // After release the pointer is still over the button, so Up looks like hover.
                 case EMouseState.Up:
-                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + str + "_highlight.png")) { g.DrawImage(image, rect); }
+                    using (Image image = AssemblyHelper.GetImage("QQ.SysButton.btn_" + name + "_highlight.png")) { g.DrawImage(image, rect); }
                     break;
             }
             
@@ -71,36 +71,36 @@ namespace Talvafen.Windows.Forms
         void DrawFrameBorder(Graphics g)
         {
             Rectangle clientRect = this.ClientRectangle;
-            int lineW = 1;
-            int cornWidth = 5;
+            int lineWidth = 1;
+            int cornerSize = 5;
             // Cuts _borderImage into nine pieces. The 5 by 5 corners are copied unscaled and the
             // middle strips are stretched to 1-pixel edges. At 479 by 306 the top edge is 469
             // wide, starting at x 5.
             g.DrawImage(_borderImage,
-               new Rectangle(clientRect.X, clientRect.Y, cornWidth, cornWidth),
-               0, 0, cornWidth, cornWidth, GraphicsUnit.Pixel);
+               new Rectangle(clientRect.X, clientRect.Y, cornerSize, cornerSize),
+               0, 0, cornerSize, cornerSize, GraphicsUnit.Pixel);
             g.DrawImage(_borderImage,
-                new Rectangle(clientRect.X + cornWidth, clientRect.Y,
-                    clientRect.Width - cornWidth * 2, lineW),
-                cornWidth, 0, _borderImage.Width - cornWidth * 2, lineW, GraphicsUnit.Pixel);
+                new Rectangle(clientRect.X + cornerSize, clientRect.Y,
+                    clientRect.Width - cornerSize * 2, lineWidth),
+                cornerSize, 0, _borderImage.Width - cornerSize * 2, lineWidth, GraphicsUnit.Pixel);
             g.DrawImage(_borderImage,
-                new Rectangle(clientRect.X + clientRect.Width - cornWidth, clientRect.Y, cornWidth, cornWidth),
-                _borderImage.Width - cornWidth, 0, cornWidth, cornWidth, GraphicsUnit.Pixel);
+                new Rectangle(clientRect.X + clientRect.Width - cornerSize, clientRect.Y, cornerSize, cornerSize),
+                _borderImage.Width - cornerSize, 0, cornerSize, cornerSize, GraphicsUnit.Pixel);
             g.DrawImage(_borderImage,
-                new Rectangle(clientRect.X, clientRect.Y + cornWidth, lineW, clientRect.Height - cornWidth * 2),
-                0, cornWidth, lineW, _borderImage.Height - cornWidth * 2, GraphicsUnit.Pixel);
+                new Rectangle(clientRect.X, clientRect.Y + cornerSize, lineWidth, clientRect.Height - cornerSize * 2),
+                0, cornerSize, lineWidth, _borderImage.Height - cornerSize * 2, GraphicsUnit.Pixel);
             g.DrawImage(_borderImage,
-                new Rectangle(clientRect.X, clientRect.Y + clientRect.Height - cornWidth, cornWidth, cornWidth),
-                0, _borderImage.Height - cornWidth, cornWidth, cornWidth, GraphicsUnit.Pixel);
+                new Rectangle(clientRect.X, clientRect.Y + clientRect.Height - cornerSize, cornerSize, cornerSize),
+                0, _borderImage.Height - cornerSize, cornerSize, cornerSize, GraphicsUnit.Pixel);
             g.DrawImage(_borderImage,
-                new Rectangle(clientRect.X + clientRect.Width - lineW, clientRect.Y + cornWidth, lineW, clientRect.Height - cornWidth * 2),
-                _borderImage.Width - lineW, cornWidth, lineW, _borderImage.Height - cornWidth * 2, GraphicsUnit.Pixel);
+                new Rectangle(clientRect.X + clientRect.Width - lineWidth, clientRect.Y + cornerSize, lineWidth, clientRect.Height - cornerSize * 2),
+                _borderImage.Width - lineWidth, cornerSize, lineWidth, _borderImage.Height - cornerSize * 2, GraphicsUnit.Pixel);
             g.DrawImage(_borderImage,
-                new Rectangle(clientRect.X + clientRect.Width - cornWidth, clientRect.Y + clientRect.Height - cornWidth, cornWidth, cornWidth),
-                _borderImage.Width - cornWidth, _borderImage.Height - cornWidth, cornWidth, cornWidth, GraphicsUnit.Pixel);
+                new Rectangle(clientRect.X + clientRect.Width - cornerSize, clientRect.Y + clientRect.Height - cornerSize, cornerSize, cornerSize),
+                _borderImage.Width - cornerSize, _borderImage.Height - cornerSize, cornerSize, cornerSize, GraphicsUnit.Pixel);
             g.DrawImage(_borderImage,
-                new Rectangle(clientRect.X + cornWidth, clientRect.Y + clientRect.Height - lineW, clientRect.Width - cornWidth * 2, lineW),
-                cornWidth, _borderImage.Height - lineW, _borderImage.Width - cornWidth * 2, lineW, GraphicsUnit.Pixel);
+                new Rectangle(clientRect.X + cornerSize, clientRect.Y + clientRect.Height - lineWidth, clientRect.Width - cornerSize * 2, lineWidth),
+                cornerSize, _borderImage.Height - lineWidth, _borderImage.Width - cornerSize * 2, lineWidth, GraphicsUnit.Pixel);
         }
         #endregion
         private Point mouseOff;

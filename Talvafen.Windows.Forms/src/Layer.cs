@@ -6,7 +6,7 @@ namespace Talvafen.Windows.Forms
 {
     public partial class Layer : UserControl
     {
-        private int shumu;
+        private int imageIndex;
         private List<Image> _listimage;
         private bool _showbutton;
 
@@ -29,15 +29,15 @@ namespace Talvafen.Windows.Forms
 
         int _alpha = 125;
 
-        public Layer(int Alpha, List<Image> listimage, bool showbutton)
+        public Layer(int alpha, List<Image> listimage, bool showbutton)
         {
             // Opaque skips background erasing, so whatever lies under the control stays visible
             // beneath the translucent fill.
             SetStyle(ControlStyles.UserPaint | ControlStyles.Opaque | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint, true);
             _listimage = listimage;
-            _alpha = Alpha;
+            _alpha = alpha;
             _showbutton = showbutton;
-            shumu = 0;
+            imageIndex = 0;
         }
 
         protected override void OnPaint(PaintEventArgs e)

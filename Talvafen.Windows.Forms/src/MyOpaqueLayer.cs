@@ -22,17 +22,17 @@ namespace Talvafen.Windows.Forms
         {
 
         }
-        QQButton qqButton1;
-        QQButton qqButton2;
+        QQButton nextButton;
+        QQButton skipButton;
         PictureBox pictureBox_Loading;
-        int shumu = 0;
+        int imageIndex = 0;
         List<Image> listimage = null;
         private System.ComponentModel.Container components = new System.ComponentModel.Container();
         /// <summary>
         /// 显示透明背景的Control
         /// </summary>
-        /// <param name="Alpha">透明度,默认125</param>
-        public MyOpaqueLayer(int Alpha, List<Image> list_image, bool showbutton)
+        /// <param name="alpha">透明度,默认125</param>
+        public MyOpaqueLayer(int alpha, List<Image> list_image, bool showbutton)
         {
             // With Opaque set, Windows Forms skips painting the background, so the alpha fill in
             // OnPaint is the only background drawn.
@@ -40,19 +40,19 @@ namespace Talvafen.Windows.Forms
             this.CreateControl();
 
             listimage = list_image;
-            shumu = 0;
+            imageIndex = 0;
             // A null or empty list leaves the picture box with no image and its default size. The
             // next-button handler also checks for null, so clicks are still harmless.
             bool hasImage = listimage != null && listimage.Count > 0;
 
-            _alpha = Alpha;
+            _alpha = alpha;
             pictureBox_Loading = new PictureBox();
             pictureBox_Loading.BackColor = System.Drawing.Color.Transparent;
             if (hasImage)
-                pictureBox_Loading.Image = listimage[shumu];
+                pictureBox_Loading.Image = listimage[imageIndex];
             pictureBox_Loading.Name = "pictureBox_Loading";
             if (hasImage)
-                pictureBox_Loading.Size = new System.Drawing.Size(listimage[shumu].Width, listimage[shumu].Height);
+                pictureBox_Loading.Size = new System.Drawing.Size(listimage[imageIndex].Width, listimage[imageIndex].Height);
             pictureBox_Loading.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 
             // This runs before the layer is sized, so it uses the default 150x150 UserControl
@@ -67,47 +67,47 @@ namespace Talvafen.Windows.Forms
             // Without buttons, nothing here advances the images or hides the layer.
             if (showbutton)
             {
-                qqButton1 = new QQButton();
-                qqButton1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
-                qqButton1.BackColor = System.Drawing.Color.Transparent;
-                qqButton1.DownImage = AssemblyHelper.GetImage("QQ.Button.down.png");
-                qqButton1.Font = new System.Drawing.Font("微软雅黑", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-                qqButton1.Image = AssemblyHelper.GetImage("QQ.Button.normal.png");
-                qqButton1.IsShowBorder = true;
-                qqButton1.Location = new System.Drawing.Point(266, 398);
-                qqButton1.MoveImage = AssemblyHelper.GetImage("QQ.Button.focus.png");
-                qqButton1.Name = "qqButton1";
-                qqButton1.NormalImage = AssemblyHelper.GetImage("QQ.Button.normal.png");
-                qqButton1.Size = new System.Drawing.Size(126, 38);
-                qqButton1.TabIndex = 0;
-                qqButton1.Location = new Point(0, 0);
-                qqButton1.Text = "下一步";
-                qqButton1.UseVisualStyleBackColor = false;
+                nextButton = new QQButton();
+                nextButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+                nextButton.BackColor = System.Drawing.Color.Transparent;
+                nextButton.DownImage = AssemblyHelper.GetImage("QQ.Button.down.png");
+                nextButton.Font = new System.Drawing.Font("微软雅黑", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                nextButton.Image = AssemblyHelper.GetImage("QQ.Button.normal.png");
+                nextButton.IsShowBorder = true;
+                nextButton.Location = new System.Drawing.Point(266, 398);
+                nextButton.MoveImage = AssemblyHelper.GetImage("QQ.Button.focus.png");
+                nextButton.Name = "qqButton1";
+                nextButton.NormalImage = AssemblyHelper.GetImage("QQ.Button.normal.png");
+                nextButton.Size = new System.Drawing.Size(126, 38);
+                nextButton.TabIndex = 0;
+                nextButton.Location = new Point(0, 0);
+                nextButton.Text = "下一步";
+                nextButton.UseVisualStyleBackColor = false;
 
 
-                this.Controls.Add(qqButton1);
-                qqButton1.Click += new EventHandler(qqButton1_Click);
+                this.Controls.Add(nextButton);
+                nextButton.Click += new EventHandler(nextButton_Click);
 
 
-                qqButton2 = new QQButton();
-                qqButton2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
-                qqButton2.BackColor = System.Drawing.Color.Transparent;
-                qqButton2.DownImage = AssemblyHelper.GetImage("QQ.Button.down.png");
-                qqButton2.Font = new System.Drawing.Font("微软雅黑", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-                qqButton2.Image = AssemblyHelper.GetImage("QQ.Button.normal.png");
-                qqButton2.IsShowBorder = true;
-                qqButton2.Location = new System.Drawing.Point(266, 398);
-                qqButton2.MoveImage = AssemblyHelper.GetImage("QQ.Button.focus.png");
-                qqButton2.Name = "qqButton1";
-                qqButton2.NormalImage = AssemblyHelper.GetImage("QQ.Button.normal.png");
-                qqButton2.Size = new System.Drawing.Size(126, 38);
-                qqButton2.TabIndex = 0;
-                qqButton2.Location = new Point(0, 60);
-                qqButton2.Text = "跳 过";
-                qqButton2.UseVisualStyleBackColor = false;
-                this.Controls.Add(qqButton2);
+                skipButton = new QQButton();
+                skipButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+                skipButton.BackColor = System.Drawing.Color.Transparent;
+                skipButton.DownImage = AssemblyHelper.GetImage("QQ.Button.down.png");
+                skipButton.Font = new System.Drawing.Font("微软雅黑", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                skipButton.Image = AssemblyHelper.GetImage("QQ.Button.normal.png");
+                skipButton.IsShowBorder = true;
+                skipButton.Location = new System.Drawing.Point(266, 398);
+                skipButton.MoveImage = AssemblyHelper.GetImage("QQ.Button.focus.png");
+                skipButton.Name = "qqButton1";
+                skipButton.NormalImage = AssemblyHelper.GetImage("QQ.Button.normal.png");
+                skipButton.Size = new System.Drawing.Size(126, 38);
+                skipButton.TabIndex = 0;
+                skipButton.Location = new Point(0, 60);
+                skipButton.Text = "跳 过";
+                skipButton.UseVisualStyleBackColor = false;
+                this.Controls.Add(skipButton);
 
-                qqButton2.Click += new EventHandler(qqButton2_Click);
+                skipButton.Click += new EventHandler(skipButton_Click);
             }
         }
         protected override void Dispose(bool disposing)
@@ -213,17 +213,17 @@ namespace Talvafen.Windows.Forms
 
 
 
-        private void qqButton1_Click(object sender, EventArgs e)
+        private void nextButton_Click(object sender, EventArgs e)
         {
-            // The index stops at the last image. With 3 images, shumu goes 0, 1, 2 and further
+            // The index stops at the last image. With 3 images, imageIndex goes 0, 1, 2 and further
             // clicks do nothing.
-            if (listimage == null || shumu >= listimage.Count - 1)
+            if (listimage == null || imageIndex >= listimage.Count - 1)
                 return;
-            shumu++;
-            this.pictureBox_Loading.Image = listimage[shumu];
+            imageIndex++;
+            this.pictureBox_Loading.Image = listimage[imageIndex];
         }
 
-        private void qqButton2_Click(object sender, EventArgs e)
+        private void skipButton_Click(object sender, EventArgs e)
         {
             // The layer is only hidden, not removed or disposed.
             this.Visible = false;

@@ -41,11 +41,11 @@ namespace Talvafen.Windows.Forms
 
             this.BackColor = System.Drawing.SystemColors.ActiveCaptionText;
             // Alpha 95 out of 255 gives about 37% opacity.
-            System.Drawing.Color _penColor = System.Drawing.Color.FromArgb(95, this.BackColor);
+            System.Drawing.Color color = System.Drawing.Color.FromArgb(95, this.BackColor);
             // A pen width of 0 always draws a one-pixel line.
-            System.Drawing.Pen pen = new System.Drawing.Pen(_penColor, 0);
+            System.Drawing.Pen pen = new System.Drawing.Pen(color, 0);
 
-            System.Drawing.SolidBrush solidBrush = new System.Drawing.SolidBrush(_penColor);
+            System.Drawing.SolidBrush solidBrush = new System.Drawing.SolidBrush(color);
             float x = this.Size.Width;
             float y = this.Size.Height;
             e.Graphics.DrawRectangle(pen, 0, 0, x, y);
@@ -64,7 +64,7 @@ namespace Talvafen.Windows.Forms
         private void DrawFrameBorder(System.Drawing.Graphics g)
         {
             System.Drawing.Rectangle rect = this.ClientRectangle;
-            int penWidth = 1;
+            int lineWidth = 1;
             int cornerSize = 5;
 
             g.DrawImage(_borderImage,
@@ -73,8 +73,8 @@ namespace Talvafen.Windows.Forms
                 System.Drawing.GraphicsUnit.Pixel);
 
             g.DrawImage(_borderImage,
-                new System.Drawing.Rectangle(rect.X + cornerSize, rect.Y, rect.Width - cornerSize * 2, penWidth),
-                cornerSize, 0, _borderImage.Width - cornerSize * 2, penWidth,
+                new System.Drawing.Rectangle(rect.X + cornerSize, rect.Y, rect.Width - cornerSize * 2, lineWidth),
+                cornerSize, 0, _borderImage.Width - cornerSize * 2, lineWidth,
                 System.Drawing.GraphicsUnit.Pixel);
 
             g.DrawImage(_borderImage,
@@ -83,8 +83,8 @@ namespace Talvafen.Windows.Forms
                 System.Drawing.GraphicsUnit.Pixel);
 
             g.DrawImage(_borderImage,
-                new System.Drawing.Rectangle(rect.X, rect.Y + cornerSize, penWidth, rect.Height - cornerSize * 2),
-                0, cornerSize, penWidth, _borderImage.Height - cornerSize * 2,
+                new System.Drawing.Rectangle(rect.X, rect.Y + cornerSize, lineWidth, rect.Height - cornerSize * 2),
+                0, cornerSize, lineWidth, _borderImage.Height - cornerSize * 2,
                 System.Drawing.GraphicsUnit.Pixel);
 
             g.DrawImage(_borderImage,
@@ -93,8 +93,8 @@ namespace Talvafen.Windows.Forms
                 System.Drawing.GraphicsUnit.Pixel);
 
             g.DrawImage(_borderImage,
-                new System.Drawing.Rectangle(rect.X + rect.Width - penWidth, rect.Y + cornerSize, penWidth, rect.Height - cornerSize * 2),
-                _borderImage.Width - penWidth, cornerSize, penWidth, _borderImage.Height - cornerSize * 2,
+                new System.Drawing.Rectangle(rect.X + rect.Width - lineWidth, rect.Y + cornerSize, lineWidth, rect.Height - cornerSize * 2),
+                _borderImage.Width - lineWidth, cornerSize, lineWidth, _borderImage.Height - cornerSize * 2,
                 System.Drawing.GraphicsUnit.Pixel);
 
             g.DrawImage(_borderImage,
@@ -103,8 +103,8 @@ namespace Talvafen.Windows.Forms
                 System.Drawing.GraphicsUnit.Pixel);
 
             g.DrawImage(_borderImage,
-                new System.Drawing.Rectangle(rect.X + cornerSize, rect.Y + rect.Height - penWidth, rect.Width - cornerSize * 2, penWidth),
-                cornerSize, _borderImage.Height - penWidth, _borderImage.Width - cornerSize * 2, penWidth,
+                new System.Drawing.Rectangle(rect.X + cornerSize, rect.Y + rect.Height - lineWidth, rect.Width - cornerSize * 2, lineWidth),
+                cornerSize, _borderImage.Height - lineWidth, _borderImage.Width - cornerSize * 2, lineWidth,
                 System.Drawing.GraphicsUnit.Pixel);
         }
 

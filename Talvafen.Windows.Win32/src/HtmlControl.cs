@@ -26,10 +26,10 @@ namespace Talvafen.Windows.Win32
             }
         }
 
-        public HtmlControl(WebBrowser htmlDoc)
+        public HtmlControl(WebBrowser webBrowser)
         {
             // Takes the document as it is now; a later navigation is not reflected in htmlDoc.
-            this.htmlDoc = htmlDoc.Document;
+            this.htmlDoc = webBrowser.Document;
         }
     }
 

@@ -21,12 +21,12 @@ namespace Talvafen.Windows.Forms.QQControls
           set
           {
               base.Text = value;
-              int count = result(value);
+              int height = MeasureTextHeight(value);
               // The height never drops below 66 pixels.
-              this.Height = count >= 66 ? count : 66;
+              this.Height = height >= 66 ? height : 66;
           }
       }
-      private int result(string str)
+      private int MeasureTextHeight(string str)
       {
           int measureWidth;
           using (System.Drawing.Graphics g = this.CreateGraphics())
