@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using Talvafen.Windows.Resource;
@@ -112,8 +111,7 @@ namespace Talvafen.Windows.Forms
        protected override void OnMouseDown(MouseEventArgs e)
        {
            base.OnMouseDown(e);
-           Point location = e.Location;
-           if (CloseRect.Contains(location))
+           if (CloseRect.Contains(e.Location))
            {
                this.CloseState = EMouseState.Down;
            }
@@ -143,8 +141,7 @@ namespace Talvafen.Windows.Forms
             {
                 return;
             }
-            Point location = e.Location;
-            if (CloseRect.Contains(location))
+            if (CloseRect.Contains(e.Location))
             {
                 CloseState = EMouseState.Move;
             }
@@ -164,8 +161,7 @@ namespace Talvafen.Windows.Forms
             {
                 return;
             }
-            Point location = e.Location;
-            if (CloseRect.Contains(location))
+            if (CloseRect.Contains(e.Location))
             {
                 // Set before Close so the last paint, if any, shows hover rather than pressed.
                 this.CloseState = EMouseState.Move;

@@ -255,8 +255,6 @@ namespace Talvafen.Windows.Forms
             base.OnPaintBackground(e);
             Graphics g = e.Graphics;
 
-            Rectangle rectClient = this.ClientRectangle;
-
             DrawHelper.DrawImage(g, this._backImage, 0, 0, 5, 5, 5, 5, 10, 10);
             DrawHelper.DrawImage(g, this._backImage, 0, 5, 5, this.Height - 10, 5, 10, 10, this._backImage.Height - 20);
             DrawHelper.DrawImage(g, this._backImage, 0, this.Height - 5, 5, 5, 5, this._backImage.Height - 10, 5, 5);

@@ -57,8 +57,7 @@ namespace Talvafen.Windows.Forms
 
             // This runs before the layer is sized, so it uses the default 150x150 UserControl
             // size. For example, a 100-wide image gives X = 0 + (150 - 100) / 2 = 25.
-            Point location = new Point(this.Location.X + (this.Width - pictureBox_Loading.Width) / 2, this.Location.Y + (this.Height - pictureBox_Loading.Height) / 2);
-            pictureBox_Loading.Location = location;
+            pictureBox_Loading.Location = new Point(this.Location.X + (this.Width - pictureBox_Loading.Width) / 2, this.Location.Y + (this.Height - pictureBox_Loading.Height) / 2);
             // With no anchors, the picture keeps its relative position as the layer is resized.
             pictureBox_Loading.Anchor = AnchorStyles.None;
 
@@ -68,10 +67,10 @@ namespace Talvafen.Windows.Forms
             if (showbutton)
             {
                 nextButton = new QQButton();
-                nextButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+                nextButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
                 nextButton.BackColor = System.Drawing.Color.Transparent;
                 nextButton.DownImage = AssemblyHelper.GetImage("QQ.Button.down.png");
-                nextButton.Font = new System.Drawing.Font("微软雅黑", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                nextButton.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
                 nextButton.Image = AssemblyHelper.GetImage("QQ.Button.normal.png");
                 nextButton.IsShowBorder = true;
                 nextButton.Location = new System.Drawing.Point(266, 398);
@@ -90,10 +89,10 @@ namespace Talvafen.Windows.Forms
 
 
                 skipButton = new QQButton();
-                skipButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+                skipButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
                 skipButton.BackColor = System.Drawing.Color.Transparent;
                 skipButton.DownImage = AssemblyHelper.GetImage("QQ.Button.down.png");
-                skipButton.Font = new System.Drawing.Font("微软雅黑", 12F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                skipButton.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
                 skipButton.Image = AssemblyHelper.GetImage("QQ.Button.normal.png");
                 skipButton.IsShowBorder = true;
                 skipButton.Location = new System.Drawing.Point(266, 398);
