@@ -167,7 +167,7 @@ namespace Talvafen.Windows.Forms
         /// <summary>
         /// Like the first overload, but sets the size before showing and reports no choice.
         /// </summary>
-        public static void show(string caption, string text, int flag, Size size)
+        public static void show(string caption, string text, int biaoshi, Size size)
         {
 
             try
@@ -184,7 +184,7 @@ namespace Talvafen.Windows.Forms
                     frmmsg = new Frm_msg();
                 }
 
-                switch (flag)
+                switch (biaoshi)
                 {
                     case 1:
                         frmmsg.bt.Visible = true;
